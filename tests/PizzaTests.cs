@@ -1,0 +1,10 @@
+using DigitalRuby.PyroParticles;
+using UnityEngine;
+using UnityEngine.UI;
+using Xunit;
+
+public class PizzaTests
+{
+    [Fact]
+    public void PlaceholderBuilds() { }
+}
