@@ -1,41 +1,43 @@
 using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
+using static Host;
+using static World;
 
 public class FlowTests
 {
     [Fact]
     public void MainMenuStartsEachAdNetworkOnceAndRoutesItsButtons()
     {
-        World.Start("Menu");
-        MainMenuManager menu = World.Add<MainMenuManager>("Menu");
-        Host.Run(0.5f);
+        Start("Menu");
+        MainMenuManager menu = Add<MainMenuManager>("Menu");
+        Run(0.5f);
         foreach (string call in new[] { "AdMob.initAdmob", "UnityAds.Initialize", "Heyzap.Start", "StartApp.init", "AppLovin.InitializeSdk" })
-            Assert.Equal(1, World.Count(call));
+            Assert.Equal(1, Count(call));
         menu.OnRateUs();
         menu.OnMoreGames();
         menu.OnPP();
-        Assert.Equal(3, World.Count("OpenURL https://"));
+        Assert.Equal(3, Count("OpenURL https://"));
         menu.OnShop();
-        World.Loaded("Shop");
+        Loaded("Shop");
         menu.OnPlay();
-        World.Loaded("Levels");
+        Loaded("Levels");
     }
 
     static LevelManager Levels()
     {
-        World.Start("Levels");
-        LevelManager levels = World.Add<LevelManager>("Levels");
-        levels.gummypizzaDOor = Host.Make("gummy door");
-        levels.ItalianPizzaDOor = Host.Make("italian door");
+        Start("Levels");
+        LevelManager levels = Add<LevelManager>("Levels");
+        levels.gummypizzaDOor = Make("gummy door");
+        levels.ItalianPizzaDOor = Make("italian door");
         levels.gummypizzaDoor = new GameObject[7];
         levels.italianPizzaDoor = new GameObject[7];
         for (int i = 0; i < 7; i++)
         {
-            levels.gummypizzaDoor[i] = World.Hidden();
-            levels.italianPizzaDoor[i] = World.Hidden();
+            levels.gummypizzaDoor[i] = Hidden();
+            levels.italianPizzaDoor[i] = Hidden();
         }
-        Host.Frame();
+        Frame();
         return levels;
     }
 
@@ -43,21 +45,21 @@ public class FlowTests
     public void EachDoorHidesItselfPlaysItsParticlesAndOpensLoadingAfterTheSequence()
     {
         LevelManager levels = Levels();
-        Assert.Equal(1, World.Count("AdMob.showBannerRelative defaultBanner"));
+        Assert.Equal(1, Count("AdMob.showBannerRelative defaultBanner"));
         levels.OnItalianSelection();
         Assert.False(levels.ItalianPizzaDOor.activeSelf);
-        Host.Run(2.2f);
+        Run(2.2f);
         Assert.True(levels.gummypizzaDoor[4].activeSelf);
         Assert.False(levels.gummypizzaDoor[6].activeSelf);
         Assert.Equal("Levels", Application.loadedLevelName);
-        Host.Run(0.1f);
+        Run(0.1f);
         Assert.Equal("Loading", Application.loadedLevelName);
         Assert.Equal("Gummy Itallian Pizza", Loading.leveltoload);
 
         levels = Levels();
         levels.OnGummySelection();
         Assert.False(levels.gummypizzaDOor.activeSelf);
-        Host.Run(2.3f);
+        Run(2.3f);
         Assert.True(levels.italianPizzaDoor[6].activeSelf);
         Assert.Equal("Loading", Application.loadedLevelName);
         Assert.Equal("Gummy", Loading.leveltoload);
@@ -66,103 +68,103 @@ public class FlowTests
     [Fact]
     public void LoadingShowsOneAdFillsTheBarAndOpensTheLevelAfterSixSeconds()
     {
-        World.Start("Loading");
+        Start("Loading");
         Time.timeScale = 0;
         AudioListener.volume = 0;
         Loading.leveltoload = "Gummy";
-        Loading loading = World.Add<Loading>("Loading");
-        loading.fillbar = World.Add<Image>("bar");
-        loading.percentage = World.Add<Text>("percentage");
-        Host.Frame();
+        Loading loading = Add<Loading>("Loading");
+        loading.fillbar = Add<Image>("bar");
+        loading.percentage = Add<Text>("percentage");
+        Frame();
         Assert.Equal(1, Time.timeScale);
         Assert.Equal(1, AudioListener.volume);
-        Assert.Matches("(?s)AdMob.isInterstitialReady.*AppLovin.IsIncentInterstitialReady.*StartApp.showAd", World.Log);
-        Assert.Equal(0, World.Count("AdMob.showInterstitial") + World.Count("AppLovin.ShowInterstitial"));
-        Host.Run(1);
+        Assert.Matches("(?s)AdMob.isInterstitialReady.*AppLovin.IsIncentInterstitialReady.*StartApp.showAd", Log);
+        Assert.Equal(0, Count("AdMob.showInterstitial") + Count("AppLovin.ShowInterstitial"));
+        Run(1);
         Assert.Equal("33 %", loading.percentage.text);
-        Host.Run(4.8f);
+        Run(4.8f);
         Assert.Equal("100 %", loading.percentage.text);
         Assert.Equal("Loading", Application.loadedLevelName);
-        Host.Run(0.2f);
+        Run(0.2f);
         Assert.Equal("Gummy", Application.loadedLevelName);
     }
 
     [Fact]
     public void LevelCompleteShowsTheWinPanelAndAsksTheAdNetworksInOrderOnce()
     {
-        World.Start("Gummy2");
-        GUIController gui = World.Add<GUIController>("GUI");
-        gui.winPanel = World.Hidden();
-        gui.winParticle = World.Hidden();
+        Start("Gummy2");
+        GUIController gui = Add<GUIController>("GUI");
+        gui.winPanel = Hidden();
+        gui.winParticle = Hidden();
         GUIController.LevelComplete = true;
-        Host.Frame();
+        Frame();
         Assert.False(gui.winPanel.activeSelf);
         GUIController.LevelComplete = true;
-        Host.Run(0.5f);
+        Run(0.5f);
         Assert.True(gui.winPanel.activeSelf && gui.winParticle.activeSelf);
-        Assert.Matches("(?s)UnityAds.IsReady.*AdMob.isInterstitialReady.*AppLovin.IsIncentInterstitialReady.*Heyzap.IsAvailable", World.Log);
-        Assert.Equal(1, World.Count("Heyzap.IsAvailable"));
+        Assert.Matches("(?s)UnityAds.IsReady.*AdMob.isInterstitialReady.*AppLovin.IsIncentInterstitialReady.*Heyzap.IsAvailable", Log);
+        Assert.Equal(1, Count("Heyzap.IsAvailable"));
     }
 
     [Fact]
     public void PauseStopsTimeAndAsksForAdsUntilResume()
     {
         LevelManager levels = Levels();
-        GUIController gui = World.Add<GUIController>("GUI");
-        Animator panel = World.Add<Animator>("pause panel");
+        GUIController gui = Add<GUIController>("GUI");
+        Animator panel = Add<Animator>("pause panel");
         gui.PausePanel = panel.gameObject;
-        Host.Frame();
+        Frame();
         levels.OnGummySelection();
         gui.OnPause();
         Assert.True(panel.GetBool("pause"));
-        Assert.Matches("(?s)UnityAds.IsReady.*AdMob.isInterstitialReady.*AppLovin.IsIncentInterstitialReady.*StartApp.showAd", World.Log);
-        Host.Run(3);
+        Assert.Matches("(?s)UnityAds.IsReady.*AdMob.isInterstitialReady.*AppLovin.IsIncentInterstitialReady.*StartApp.showAd", Log);
+        Run(3);
         Assert.False(levels.italianPizzaDoor[1].activeSelf);
         gui.OnResume();
         Assert.False(panel.GetBool("pause"));
         Assert.Equal(1, Time.timeScale);
-        Assert.Equal(2, World.Count("AdMob.showBannerRelative defaultBanner"));
-        Host.Run(2.3f);
+        Assert.Equal(2, Count("AdMob.showBannerRelative defaultBanner"));
+        Run(2.3f);
         Assert.Equal("Loading", Application.loadedLevelName);
     }
 
     [Fact]
     public void SceneButtonsOpenTheirScenes()
     {
-        World.Start("Gummy");
-        GUIController gui = World.Add<GUIController>("GUI");
-        Host.Frame();
+        Start("Gummy");
+        GUIController gui = Add<GUIController>("GUI");
+        Frame();
         gui.OnNextItalianPizza();
-        World.Loaded("Itallian Oil and sauce");
+        Loaded("Itallian Oil and sauce");
         gui.OnNextOilandSauce();
-        World.Loaded("Pizza Veges Oven");
+        Loaded("Pizza Veges Oven");
         gui.OnSellPizza();
-        World.Loaded("Menu Box Decoration");
+        Loaded("Menu Box Decoration");
         gui.OnEatPizza();
-        World.Loaded("Pizza Eating");
+        Loaded("Pizza Eating");
         gui.OnNextBoxShop();
-        World.Loaded("Shop");
+        Loaded("Shop");
     }
 
     [Fact]
     public void MenuButtonCarriesThePizzaToSceneZeroWhereItIsEmptied()
     {
-        World.Start("Pizza Eating");
-        Host.BuildList("Menu");
-        Host.Builder("Menu", () => World.Add<GUIController>("GUI"));
-        GameObject pizza = Host.Make("pizza", 0, 0, Host.Make("plate"));
+        Start("Pizza Eating");
+        BuildList("Menu");
+        Builder("Menu", () => Add<GUIController>("GUI"));
+        GameObject pizza = Make("pizza", 0, 0, Make("plate"));
         pizza.tag = "pizza";
         pizza.AddComponent<DontDestroy>();
-        Host.Make("base", 0, 0, pizza);
-        Host.Make("topping", 0, 0, pizza);
-        GUIController gui = World.Add<GUIController>("GUI");
-        Host.Frame();
+        Make("base", 0, 0, pizza);
+        Make("topping", 0, 0, pizza);
+        GUIController gui = Add<GUIController>("GUI");
+        Frame();
         Time.timeScale = 0;
         gui.OnMenu();
         Assert.Equal(1, Time.timeScale);
         Assert.Null(pizza.transform.parent);
-        World.Loaded("Menu");
-        Host.Frame();
+        Loaded("Menu");
+        Frame();
         Assert.True(pizza != null);
         Assert.Equal(0, pizza.transform.childCount);
         Assert.Equal(1.4f, pizza.transform.localScale.x);
@@ -171,14 +173,14 @@ public class FlowTests
     [Fact]
     public void DontDestroyKeepsTheFirstCopyParkedAndDestroysLaterOnes()
     {
-        World.Start("Gummy1");
+        Start("Gummy1");
         DontDestroy second = null;
-        Host.Builder("Oven Fire", () => second = World.Add<DontDestroy>("second", 5, 5));
-        DontDestroy first = World.Add<DontDestroy>("first", 5, 5);
-        Host.Frame();
+        Builder("Oven Fire", () => second = Add<DontDestroy>("second", 5, 5));
+        DontDestroy first = Add<DontDestroy>("first", 5, 5);
+        Frame();
         Assert.Equal(21.5f, first.transform.position.x);
         Application.LoadLevel("Oven Fire");
-        Host.Run(0.1f);
+        Run(0.1f);
         Assert.True(first != null);
         Assert.True(second == null);
     }

@@ -19,12 +19,14 @@ static class World
     {
         Host.Reset();
         typeof(DontDestroy).GetField("spawned", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, false);
+        GUIController.LevelComplete = false;
         Host.Open(scene);
         Host.SetScreen(100, 100);
         GameObject cam = Host.Make("Main Camera");
         cam.transform.position = new Vector3(50, 50, -10);
         cam.tag = "MainCamera";
         cam.AddComponent<Camera>().orthographicSize = 50;
+        UnityEngine.Object.DontDestroyOnLoad(cam);
         Console.SetOut(log = new StringWriter());
     }
 
@@ -56,6 +58,12 @@ static class World
         Host.Frame();
         Host.Move(toX, toY);
         Host.Frame();
+    }
+
+    public static void Tap(float x, float y)
+    {
+        Host.Press(x, y);
+        Host.Release();
     }
 
     public static Sprite[] Sprites(int n)
