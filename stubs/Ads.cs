@@ -18,13 +18,7 @@ namespace admob
 {
     public class AdSize
     {
-        public readonly int width, height;
-
-        public AdSize(int width, int height)
-        {
-            this.width = width;
-            this.height = height;
-        }
+        public AdSize(int width, int height) { }
 
         public static AdSize Banner => new AdSize(320, 50);
     }

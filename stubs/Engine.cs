@@ -211,7 +211,7 @@ namespace UnityEngine
         public string sortingLayerName = "Default";
         Material shown;
 
-        public Material material { get => shown ??= new Material(); set => shown = value; }
+        public Material material => shown ??= new Material();
     }
 
     public class SpriteRenderer : Renderer
