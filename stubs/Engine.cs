@@ -84,7 +84,7 @@ namespace UnityEngine
 
         public GameObject gameObject => owner;
         public Transform transform => owner.transform;
-        public override string name { get => owner.name; set => owner.name = value; }
+        public override string name => owner.name;
         internal override bool alive => owner.alive;
         public T GetComponent<T>() where T : Component => owner.GetComponent<T>();
 
