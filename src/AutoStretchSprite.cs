@@ -49,22 +49,19 @@ public class AutoStretchSprite : MonoBehaviour
         // In this case we want to keep the aspect
         if (keepAspect)
         {
-            //Value to mantain initial image Aspect/Ratio
-            Vector2 imgRatio = new Vector2(spriteW / spriteH, spriteH / spriteW);
-
             //Resizing to camera width
             if (camWidth / spriteW > camHeight / spriteH)
             {
-                // The axis needing the larger scale is set first, and the other follows from the
-                // sprite's ratio.
+                // The axis needing the larger scale is set first, and the other takes the same
+                // scale, so the sprite keeps its shape.
                 localScale.x = camWidth / spriteW;
-                localScale.y = localScale.x * imgRatio.y;
+                localScale.y = localScale.x;
             }
             //Resizing to camera height
             else
             {
                 localScale.y = camHeight / spriteH;
-                localScale.x = localScale.y * imgRatio.x;
+                localScale.x = localScale.y;
             }// End if checking img Scale
         }
         // In this case we want to stretch the object to fit all camera's width and height

@@ -37,9 +37,10 @@ public class GUIController : MonoBehaviour {
 				mixtureObjectParentPizza = GameObject.FindGameObjectWithTag ("pizza");
 				if (mixtureObjectParentPizza != null) {
 					mixtureObjectParentPizza.transform.localScale = new Vector3 (1.4f, 1.4f, 1.4f);
-				// Throws if the pizza has no children; after the loop above its children are only
-				// marked for removal.
-				Destroy(mixtureObjectParentPizza.transform.GetChild (0).gameObject);
+				// Only a pizza with a child has one to remove; after the loop above its children are
+				// only marked for removal.
+				if (mixtureObjectParentPizza.transform.childCount > 0)
+					Destroy(mixtureObjectParentPizza.transform.GetChild (0).gameObject);
 				}
 			}
 		

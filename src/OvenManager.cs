@@ -93,11 +93,10 @@ public class OvenManager : MonoBehaviour {
 
             obj.transform.GetChild(i).GetComponent<SpriteRenderer>().enabled = false;
             obj.transform.GetChild(i).transform.GetChild(0).gameObject.SetActive(true);
-            // Set inside the loop, so a pizza with no toppings keeps its raw base.
-            obj.GetComponent<SpriteRenderer>().sprite = BackedPizzaBAse;
 
 
         }
+        obj.GetComponent<SpriteRenderer>().sprite = BackedPizzaBAse;
 
 
 

@@ -151,13 +151,14 @@ public class FlowTests
     {
         Start("Pizza Eating");
         BuildList("Menu");
-        Builder("Menu", () => Add<GUIController>("GUI"));
+        GUIController gui = null;
+        Builder("Menu", () => gui = Add<GUIController>("GUI"));
         GameObject pizza = Make("pizza", 0, 0, Make("plate"));
         pizza.tag = "pizza";
         pizza.AddComponent<DontDestroy>();
         Make("base", 0, 0, pizza);
         Make("topping", 0, 0, pizza);
-        GUIController gui = Add<GUIController>("GUI");
+        gui = Add<GUIController>("GUI");
         Frame();
         Time.timeScale = 0;
         gui.OnMenu();
@@ -168,6 +169,9 @@ public class FlowTests
         Assert.True(pizza != null);
         Assert.Equal(0, pizza.transform.childCount);
         Assert.Equal(1.4f, pizza.transform.localScale.x);
+        gui.OnMenu();
+        Loaded("Menu");
+        Frame();
     }
 
     [Fact]

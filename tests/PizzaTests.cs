@@ -128,8 +128,8 @@ public class PizzaTests
         Assert.Same(pizza.fruits[1], second.GetComponent<SpriteRenderer>().sprite);
     }
 
-    [Fact]
-    public void ThePlacedPizzaGoesToTheOvenWhereTheShovelBakesIt()
+    [Theory, InlineData(true), InlineData(false)]
+    public void ThePlacedPizzaGoesToTheOvenWhereTheShovelBakesIt(bool topped)
     {
         Start("Pizza Veges Oven");
         GameObject pizza = Make("pizza");
@@ -137,7 +137,7 @@ public class PizzaTests
         pizza.AddComponent<DontDestroy>().enabled = false;
         SpriteRenderer pie = Add<SpriteRenderer>("finishPie", 50, 50);
         pie.gameObject.tag = "finishPie";
-        SpriteRenderer topping = Add<SpriteRenderer>("topping", 55, 50, pie.gameObject);
+        SpriteRenderer topping = Add<SpriteRenderer>("topping", 55, 50, topped ? pie.gameObject : null);
         GameObject baked = Make("baked", 55, 50, topping.gameObject);
         baked.SetActive(false);
         GUIController gui = Add<GUIController>("GUI");
@@ -166,8 +166,8 @@ public class PizzaTests
         Run(1.9f);
         Assert.True(topping.enabled);
         Run(0.2f);
-        Assert.False(topping.enabled);
-        Assert.True(baked.activeSelf);
+        Assert.Equal(!topped, topping.enabled);
+        Assert.Equal(topped, baked.activeSelf);
         Assert.Same(oven.BackedPizzaBAse, pie.sprite);
         Run(2.8f);
         Assert.False(GUIController.LevelComplete);

@@ -39,13 +39,13 @@ public class SceneryTests
         AutoStretchSprite keep = Add<AutoStretchSprite>("keep"), stretch = Add<AutoStretchSprite>("stretch");
         stretch.KeepAspectRatio = false;
         foreach (AutoStretchSprite s in new[] { keep, stretch })
-            s.gameObject.AddComponent<SpriteRenderer>().sprite = new Sprite(4, 4);
+            s.gameObject.AddComponent<SpriteRenderer>().sprite = new Sprite(8, 5);
         Frame();
-        Assert.Equal(4.44f, keep.transform.localScale.y, 2);
-        Assert.Equal((4.44f, 2.5f), (System.MathF.Round(stretch.transform.localScale.x, 2), stretch.transform.localScale.y));
+        Assert.Equal(2.22f, keep.transform.localScale.y, 2);
+        Assert.Equal((2.22f, 2f), (System.MathF.Round(stretch.transform.localScale.x, 2), stretch.transform.localScale.y));
         SetScreen(1080, 1920);
         Frame();
-        Assert.Equal((2.5f, 2.5f), (keep.transform.localScale.x, keep.transform.localScale.y));
+        Assert.Equal((2f, 2f), (keep.transform.localScale.x, keep.transform.localScale.y));
     }
 
     [Fact]
