@@ -17,8 +17,8 @@ public class EatingPizzaManager : MonoBehaviour {
 		ItalianPizza = GameObject.FindGameObjectWithTag ("pizza");
 		GummyPizza = GameObject.FindGameObjectWithTag ("pizza");
 
-		// Reads GummyPizza before the null checks below, so a missing "pizza" object throws here.
-		if ((GummyPizza.transform.GetChild (0).name).Contains ("finis")) {
+		// A missing "pizza" object takes neither branch's work.
+		if (GummyPizza != null && (GummyPizza.transform.GetChild (0).name).Contains ("finis")) {
 			if (Application.loadedLevelName.Contains ("Pizza Eating")&&ItalianPizza!=null) {
 				ItalianPizza.transform.position = ItalianPizzaPoint.transform.position;
 				ItalianPizza.transform.localScale = new Vector3 (4f, 4f, 4f);

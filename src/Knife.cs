@@ -1,8 +1,8 @@
 using UnityEngine;
 
 /// <summary>
-/// The static flags are shared by all Knife instances and are never cleared, so both g and p can
-/// end up true.
+/// The static flags are shared by all Knife instances; each knife clears them when it starts, and
+/// touching an item clears the other item's flag and, for a new item, the cut stage.
 /// </summary>
 public class Knife : MonoBehaviour {
 
@@ -15,6 +15,8 @@ public class Knife : MonoBehaviour {
 	public static GameObject colObject;
 	// Use this for initialization
 	void Start () {
+		Triggered = g = p = false;
+		colObject = null;
 	}
 	
 	// Update is called once per frame
@@ -26,12 +28,16 @@ public class Knife : MonoBehaviour {
 		if (col.gameObject.name.Contains("GreenKeeraCutting"))
 				{
 			g=true;
+			p=false;
 						Triggered = true;
+						if (colObject != col.gameObject) index = 0;
 						colObject = col.gameObject;
 				}
 				if (col.gameObject.name.Contains ("PurpleKeeraCutting")) {
 						p = true;
+						g = false;
 						Triggered = true;
+						if (colObject != col.gameObject) index = 0;
 						colObject = col.gameObject;
 				}
 		}
@@ -49,7 +55,6 @@ public class Knife : MonoBehaviour {
 										Application.LoadLevel ("Gummy1");
 								}
 						}
-			// When both flags are set, one click advances index twice.
 			if (p) {
 				index++;
 				if(index <CutPiecesPurple.Length){

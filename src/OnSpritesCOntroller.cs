@@ -109,6 +109,7 @@ public class OnSpritesCOntroller : MonoBehaviour {
         if (GetComponent<OnSpritesCOntroller>().isActiveAndEnabled)
         {
             print("clicked");
+            moveBack = false;
             doneBack = false;
             clicked = true;
             if (ToolPoint != null)

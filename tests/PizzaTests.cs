@@ -22,10 +22,12 @@ public class PizzaTests
 
         SpriteRenderer piece = Add<SpriteRenderer>("GreenKeeraCutting", 50, 50);
         piece.gameObject.AddComponent<BoxCollider2D>();
-        Knife knife = Add<Knife>("knife");
-        knife.transform.position = new Vector3(50, 50, -1);
+        Add<BoxCollider2D>("PurpleKeeraCutting", 80, 80);
+        Knife knife = Add<Knife>("knife", 80, 80);
         knife.gameObject.AddComponent<BoxCollider2D>();
         knife.CutPiecesGreen = Sprites(3);
+        Frame();
+        knife.transform.position = new Vector3(50, 50, -1);
         Frame();
         Tap(50, 50);
         Assert.Same(knife.CutPiecesGreen[1], piece.sprite);
