@@ -105,7 +105,7 @@ public class GUIController : MonoBehaviour {
 		// Only instantiates when mixtureObject is null, and Instantiate throws on a null original.
 		if (mixtureObject == null) {
 				mixtureObjectParent = GameObject.FindGameObjectWithTag("pizza");
-				GameObject temp = Instantiate (mixtureObject, mixtureObject.transform.position, Quaternion.identity) as GameObject;
+				GameObject temp = Instantiate (mixtureObject, mixtureObject.transform.position, Quaternion.identity);
 				temp.transform.parent = mixtureObjectParent.transform;
 			}
 		mixtureObject.transform.parent = mixtureObjectParent.transform;

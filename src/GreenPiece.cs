@@ -25,7 +25,7 @@ public class GreenPiece : MonoBehaviour {
 	void OnMouseUp ()
 	{
 		if (triggered == true) {
-			GameObject temp = Instantiate (smallPiece, transform.position, Quaternion.identity) as GameObject;
+			GameObject temp = Instantiate (smallPiece, transform.position, Quaternion.identity);
 			count++;
 			StartCoroutine (DisableSprite ());
 			temp.name = "P"+count;

@@ -53,7 +53,6 @@ public class ObjectsInstan : MonoBehaviour
 
         if (hit)
         {
-            Vector3 pointHit = hit.point;
             // Only eating scenes play a sound per tap.
             if (Application.loadedLevelName.Contains("Eating"))
             {
@@ -61,7 +60,7 @@ public class ObjectsInstan : MonoBehaviour
                 
             }
 
-            GameObject obj = Instantiate(veg, pointHit, Quaternion.identity) as GameObject;
+            GameObject obj = Instantiate(veg, hit.point, Quaternion.identity);
             // Parented to this object so OvenManager can walk these copies as children when
             // baking.
             obj.transform.parent = transform;
