@@ -9,13 +9,13 @@ public class Knife : MonoBehaviour {
 	public static bool Triggered;
 	public Sprite[] CutPiecesGreen;
 	public Sprite[] CutPiecesPurple;
-	public static bool g ;
-	public static bool p ;
+	public static bool green;
+	public static bool purple;
 	int index ;
 	public static GameObject colObject;
 	// Use this for initialization
 	void Start () {
-		Triggered = g = p = false;
+		Triggered = green = purple = false;
 		colObject = null;
 	}
 	
@@ -27,15 +27,15 @@ public class Knife : MonoBehaviour {
 		{
 		if (col.gameObject.name.Contains("GreenKeeraCutting"))
 				{
-			g=true;
-			p=false;
+			green=true;
+			purple=false;
 						Triggered = true;
 						if (colObject != col.gameObject) index = 0;
 						colObject = col.gameObject;
 				}
 				if (col.gameObject.name.Contains ("PurpleKeeraCutting")) {
-						p = true;
-						g = false;
+						purple = true;
+						green = false;
 						Triggered = true;
 						if (colObject != col.gameObject) index = 0;
 						colObject = col.gameObject;
@@ -44,7 +44,7 @@ public class Knife : MonoBehaviour {
 	void OnMouseDown()
 	{
 		if (Triggered) {
-						if (g) {
+						if (green) {
 								// Each click shows the next cut stage. After the last green stage
 								// the "Gummy1" scene loads.
 								index++;
@@ -55,7 +55,7 @@ public class Knife : MonoBehaviour {
 										Application.LoadLevel ("Gummy1");
 								}
 						}
-			if (p) {
+			if (purple) {
 				index++;
 				if(index <CutPiecesPurple.Length){
 							colObject.GetComponent<SpriteRenderer> ().sprite = CutPiecesPurple [index];

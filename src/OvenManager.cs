@@ -86,17 +86,17 @@ public class OvenManager : MonoBehaviour {
         yield return new WaitForSeconds(2);
         // Each child of the pizza body must have its own first child holding the cooked sprite, as
         // ObjectsInstan builds them.
-        GameObject obj = normalPizza.transform.GetChild(0).gameObject;//pizza
+        GameObject pizzaBody = normalPizza.transform.GetChild(0).gameObject;
         
-        for (int i = 0; i < obj.transform.childCount; i++ )
+        for (int i = 0; i < pizzaBody.transform.childCount; i++ )
         {
 
-            obj.transform.GetChild(i).GetComponent<SpriteRenderer>().enabled = false;
-            obj.transform.GetChild(i).transform.GetChild(0).gameObject.SetActive(true);
+            pizzaBody.transform.GetChild(i).GetComponent<SpriteRenderer>().enabled = false;
+            pizzaBody.transform.GetChild(i).transform.GetChild(0).gameObject.SetActive(true);
 
 
         }
-        obj.GetComponent<SpriteRenderer>().sprite = BackedPizzaBAse;
+        pizzaBody.GetComponent<SpriteRenderer>().sprite = BackedPizzaBAse;
 
 
 
